@@ -12,7 +12,8 @@ public class Advertisement : MonoBehaviour {
 
 	public static Advertisement INSTANCE;
     public static float DPI = 1;
-    public static int addType = 2;//1 - big //2 - standart
+    public enum AdvertisementType { Custom = 1, Banner = 2 }
+    public static AdvertisementType addType = AdvertisementType.Banner;//Custom - big //Banner - standart
 
     public static float AD_WIDTH, AD_HEIGHT;
 
@@ -32,7 +33,7 @@ public class Advertisement : MonoBehaviour {
 
 	void Start () {
 		INSTANCE = this;
-         // In the editor nothing is set up, so DPI stays 1, addType stays 2 and AD_HEIGHT stays 0.
+         // In the editor nothing is set up, so DPI stays 1, addType stays Banner and AD_HEIGHT stays 0.
          if (Application.isEditor) return;
 
            DetectAdHeight();
@@ -99,11 +100,11 @@ public class Advertisement : MonoBehaviour {
 		// example, DPI 2 needs 500 px for the ad alone.
 		float neededHeight = DPI * 250 + Settings.scaleY(470);
 		if (neededHeight < Screen.height){
-			addType = 1;//big
+			addType = AdvertisementType.Custom;//big
 			AD_HEIGHT = DPI * 250;
 		} else {
 			AD_HEIGHT = DPI * 60;
-			addType = 2;//standart
+			addType = AdvertisementType.Banner;//standart
 		}
 	}
 
@@ -119,7 +120,7 @@ public class Advertisement : MonoBehaviour {
 
 		// The size follows addType from DetectAdHeight, so the rectangle appears only when it was
 		// measured to fit.
-		if (addType == 1){//big
+		if (addType == AdvertisementType.Custom){//big
 			banner1 = Singletone<AndroidAdMobController>.instance.CreateAdBanner(TextAnchor.MiddleCenter, GADBannerSize.MEDIUM_RECTANGLE);
 		} else {//small
 			banner1 = Singletone<AndroidAdMobController>.instance.CreateAdBanner(TextAnchor.LowerCenter, GADBannerSize.BANNER);

@@ -78,11 +78,13 @@ public class HUD_END_SCREEN : MonoBehaviour {
 	}
 	
 	private void levelMenu() {
+		Application.LoadLevel(1);
 	}
 	private void tryAgain() {
 		VISIBLE = false;
 	}
 	private void nextLevel() {
+		GameCore.LoadNextLevel();
 	}
 	
 	public static void SHOW() {

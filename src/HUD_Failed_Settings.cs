@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class HUD_Failed_Settings : HUD_Settings {
+public class HUD_Failed_Settings : HUD_SETTINGS {
 	private const float CAPTION_TOP_MARGIN		=  64;
 	private const float BUTTONS_TOP_MARGIN		= 936;
 	private const float BUTTONS_SPACE			=  94;		// + ITEMS_SIZE/2

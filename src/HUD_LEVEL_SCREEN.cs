@@ -18,6 +18,7 @@ public class HUD_LEVEL_SCREEN : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		INSTANCE = this;
+		VISIBLE = true;
 	}
 	
 	// Update is called once per frame
@@ -40,13 +41,15 @@ public class HUD_LEVEL_SCREEN : MonoBehaviour {
 		float BTN_X = Screen.width / 2f - HUD_SETTINGS.LEVELS_IN_LINES * (HUD_SETTINGS.LEVEL_ICON_SIZE + HUD_SETTINGS.LEVELS_MARGIN) / 2f;
 		float BTN_Y = HUD_SETTINGS.TOP_MARGIN;
 
-		// 3 rows × 5 columns gives 15 buttons. Tapping any of them hides this screen.
+		// 3 rows × 5 columns gives 15 buttons. Tapping one hides this screen and plays its level.
 		for (int i = 0; i < HUD_SETTINGS.LINES_ON_PAGE; i ++) {
 			for (int j = 0; j < HUD_SETTINGS.LEVELS_IN_LINES; j ++) {
 				// Each cell step is icon size plus margin, so row i starts at y = 100 + i × 110.
 				GUI.DrawTexture(new Rect(BTN_X + j * (HUD_SETTINGS.LEVEL_ICON_SIZE + HUD_SETTINGS.LEVELS_MARGIN), BTN_Y + i * (HUD_SETTINGS.LEVEL_ICON_SIZE + HUD_SETTINGS.LEVELS_MARGIN), HUD_SETTINGS.LEVEL_ICON_SIZE, HUD_SETTINGS.LEVEL_ICON_SIZE), levelTexture);
 				if (GUI.Button(new Rect(BTN_X + j * (HUD_SETTINGS.LEVEL_ICON_SIZE + HUD_SETTINGS.LEVELS_MARGIN), BTN_Y + i * (HUD_SETTINGS.LEVEL_ICON_SIZE + HUD_SETTINGS.LEVELS_MARGIN), HUD_SETTINGS.LEVEL_ICON_SIZE, HUD_SETTINGS.LEVEL_ICON_SIZE), string.Empty)) {
 					HIDE();
+					Settings.SetActiveLevel(i * (int)HUD_SETTINGS.LEVELS_IN_LINES + j);
+					Application.LoadLevel(Settings.GetActiveLevel() + 2);
 				}
 			}
 		}

@@ -13,6 +13,8 @@ public class HUD_SETTINGS : MonoBehaviour {
 	public static float LEVELS_MARGIN = 10;
 	public static float TOP_MARGIN = 100;
 
+	public int depth;
+
 	// Use this for initialization
 	void Start ()
 	{
