@@ -51,7 +51,7 @@ public static class Program
 			case "collide": Touch(w[0] == "trigger", w[1], string.Join(" ", w.Skip(2))); break;
 			case "answer": AndroidDialog.Answer(w[1] == "yes"); break;
 			case "screen": foreach (string drawn in Engine.Drawn) Engine.Print(drawn); break;
-			case "show": Show(w[1]); break;
+			case "show": Show(string.Join(" ", w.Skip(1))); break;
 			default: Engine.Print("unknown command " + w[0]); break;
 		}
 	}

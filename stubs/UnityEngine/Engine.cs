@@ -159,7 +159,7 @@ namespace UnityEngine
 		{
 			o.destroyed = true;
 			GameObject g = o as GameObject;
-			if (g != null)
+			if (!ReferenceEquals(g, null))
 			{
 				foreach (Transform child in g.transform) DestroyNow(child.gameObject);
 				foreach (Component c in g.components) c.destroyed = true;
