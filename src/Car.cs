@@ -349,15 +349,15 @@ public class Car : MonoBehaviour {
 
 	private void FixSize()
 	{
-		GameObject tractor = GameObject.Find("Farm/Tractor/tractor/boat-simple");
+		GameObject tractor = transform.Find("tractor/boat-simple").gameObject;
 		
 		tractor.transform.localScale  = new Vector3(0.6f, 0.6f, 0.6f);
 		
 		
-		GameObject WheelBackLeft = GameObject.Find("Farm/Tractor/tractor/WheelBackLeft");
-		GameObject WheelBackRight = GameObject.Find("Farm/Tractor/tractor/WheelBackRight");
-		GameObject WheelFrontLeft = GameObject.Find("Farm/Tractor/tractor/WheelFrontLeft");
-		GameObject WheelFrontRight = GameObject.Find("Farm/Tractor/tractor/WheelFrontRight");
+		GameObject WheelBackLeft = transform.Find("tractor/WheelBackLeft").gameObject;
+		GameObject WheelBackRight = transform.Find("tractor/WheelBackRight").gameObject;
+		GameObject WheelFrontLeft = transform.Find("tractor/WheelFrontLeft").gameObject;
+		GameObject WheelFrontRight = transform.Find("tractor/WheelFrontRight").gameObject;
 		
 		
 		
@@ -366,10 +366,10 @@ public class Car : MonoBehaviour {
 		WheelFrontLeft.GetComponent<MeshCollider>().enabled = false;
 		WheelFrontRight.GetComponent<MeshCollider>().enabled = false;
 
-		var child = GameObject.Find("Farm/Tractor/boat/GameObject/");
+		var child = transform.Find("boat/GameObject/");
 		
 		if (!child) {
-			child = GameObject.Find("Farm/Tractor/GameObject/");
+			child = transform.Find("GameObject/");
 		}
 
 		child.transform.GetChild(0).transform.localPosition = new Vector3(0.01765421f, 0.00802355f, -0.05844519f);

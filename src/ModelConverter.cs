@@ -168,10 +168,10 @@ public class ModelConverter : MonoBehaviour {
 		
 		point.transform.localPosition = 
 			new Vector3(master.transform.localPosition.x
-			+ (Mathf.Cos(angleXZRadius) * low) / 2
+			- (Mathf.Cos(angleXZRadius) * low) / 2
 							, master.transform.localPosition.y + centerY, 
 			master.transform.localPosition.z 
-			+ (Mathf.Sin(angleXZRadius) * low) / 2);
+			- (Mathf.Sin(angleXZRadius) * low) / 2);
 		
 		Quaternion rotation = Quaternion.LookRotation (master.transform.position - nearItem.transform.position, Vector3.up);
         point.transform.rotation = rotation;

@@ -36,6 +36,12 @@ namespace UnityEngine
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
+		public Transform Find(string path)
+		{
+			Transform t = this;
+			foreach (string n in path.Trim('/').Split('/')) t = t == null ? null : t.children.Find(c => c.name == n);
+			return t;
+		}
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		Vector3 lossyScale { get { return parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale); } }
