@@ -257,6 +257,8 @@ public class JobTests : GameTest
 		int shown = lines.IndexOf("[ads] show interstitial");
 		Assert.True(shown > 0 && lines.LastIndexOf("[ads] load interstitial") > shown);
 		Assert.Equal("[scene] 1", lines.Last());
+		Run("frames 1");
+		Drew("texture level-cell 685 100 100 100");
 	}
 
 	[Fact]
