@@ -50,11 +50,8 @@ namespace UnityEngine
 		public static bool HasKey(string key) { return Values().ContainsKey(key); }
 		public static string GetString(string key, string defaultValue = "") { string v; return Values().TryGetValue(key, out v) ? v : defaultValue; }
 		public static int GetInt(string key, int defaultValue = 0) { return HasKey(key) ? int.Parse(GetString(key), CultureInfo.InvariantCulture) : defaultValue; }
-		public static float GetFloat(string key, float defaultValue = 0) { return HasKey(key) ? float.Parse(GetString(key), CultureInfo.InvariantCulture) : defaultValue; }
 		public static void SetString(string key, string value) { Set(key, value); }
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
-		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
-		public static void Save() { }
 	}
 
 	public static class Resources

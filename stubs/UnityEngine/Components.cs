@@ -10,7 +10,7 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity, angularVelocity, centerOfMass;
-		public float drag, mass = 1;
+		public float drag;
 		public bool isKinematic;
 
 		public void AddForce(Vector3 force, ForceMode mode) { if (!isKinematic) velocity = velocity + force; }
@@ -91,11 +91,11 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1, pitch = 1;
-		public bool loop, playOnAwake = true, isPlaying;
+		public bool loop, playOnAwake = true;
 
-		public void Play() { isPlaying = true; Say("play"); }
-		public void Stop() { isPlaying = false; Say("stop"); }
-		public void Pause() { isPlaying = false; Say("pause"); }
+		public void Play() { Say("play"); }
+		public void Stop() { Say("stop"); }
+		public void Pause() { Say("pause"); }
 		void Say(string what) { Engine.Print("[audio] " + what + " " + (clip ? clip.name : "none")); }
 	}
 

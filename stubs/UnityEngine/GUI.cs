@@ -24,7 +24,6 @@ namespace UnityEngine
 	public class GUIStyleState
 	{
 		public Texture2D background;
-		public Color textColor = Color.white;
 	}
 
 	public class GUIStyle
@@ -36,7 +35,7 @@ namespace UnityEngine
 
 	public class GUISkin
 	{
-		public GUIStyle button = new GUIStyle(), label = new GUIStyle();
+		public GUIStyle button = new GUIStyle();
 	}
 
 	public static class GUI
@@ -56,7 +55,6 @@ namespace UnityEngine
 			Engine.Drawn.Add("texture " + (texture == null ? "none" : texture.name ?? "unnamed") + " " + Text(rect));
 		}
 
-		public static void Label(Rect rect, string text) { Label(rect, text, skin.label); }
 		public static void Label(Rect rect, string text, GUIStyle style) { Engine.Drawn.Add("label " + text + " " + Number(rect.x) + " " + Number(rect.y)); }
 
 		public static bool Button(Rect rect, string text)
