@@ -117,13 +117,9 @@ namespace UnityEngine
 		{
 			string[] names = path.Trim('/').Split('/');
 			if (names.Length == 1) return Engine.Live().FirstOrDefault(g => g.name == names[0] && g.activeInHierarchy);
-			foreach (GameObject root in Engine.Live().Where(g => g.transform.parent == null && g.name == names[0]))
-			{
-				Transform t = root.transform;
-				for (int i = 1; t != null && i < names.Length; i++) t = t.Cast<Transform>().FirstOrDefault(c => c.name == names[i]);
-				if (t != null) return t.gameObject;
-			}
-			return null;
+			Transform found = Engine.Live().Where(g => g.transform.parent == null && g.name == names[0])
+				.Select(g => g.transform.Find(string.Join("/", names.Skip(1)))).FirstOrDefault(t => t != null);
+			return found == null ? null : found.gameObject;
 		}
 
 		public static GameObject CreatePrimitive(PrimitiveType type)
