@@ -83,6 +83,7 @@ public class SoundClass : MonoBehaviour
 	public static void StartEngine()
 	{
 		if(!INSTANCE) return;
+		INSTANCE.engineStart.Play();
 		INSTANCE.engineIdle.Play();
 	}
 	

@@ -391,11 +391,12 @@ public class JobTests : GameTest
 		// Silent before SoundClass has started.
 		SoundClass.PlayClick();
 		Assert.Single(lines);
-		Run("frames 2");
+		Level();
+		Assert.Contains("[audio] play engine_start", lines);
 		lines.Clear();
 		SoundClass.PlayCrash(); SoundClass.PlayConnect(); SoundClass.PlayGear(); SoundClass.PlayStar(3); SoundClass.PlayNewRec();
 		SoundClass.PlayClick(); SoundClass.StartEngine(); SoundClass.PauseEngine(); SoundClass.StopEngine();
-		Assert.Equal(new[] { "play crash1", "play connect", "play gear", "play star", "play new_rec", "play click", "play engine_idle",
+		Assert.Equal(new[] { "play crash1", "play connect", "play gear", "play star", "play new_rec", "play click", "play engine_start", "play engine_idle",
 			"pause engine_idle", "stop engine_start", "stop engine_idle" }.Select(s => "[audio] " + s), lines);
 		Assert.Equal(1.3f, SoundClass.INSTANCE.star.pitch, 3);
 	}
