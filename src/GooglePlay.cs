@@ -78,6 +78,34 @@ public class GooglePlay : GooglePlaySettings {
 		if (Application.platform != RuntimePlatform.Android) {
 			return;
 		}
+		// A level counts as finished once it has at least one star.
+		int finished = 0;
+		for (int i = 0; i < HUD_SETTINGS.TOTAL_LEVELS; i++) {
+			if (UserSettings.GetLevelStar(i) > 0) {
+				finished++;
+			}
+		}
+		if (finished >= 5) {
+			UnlockAchievement(ACH_5_DAYTIME_LEVELS_COMPLETED);
+		}
+		if (finished >= 10) {
+			UnlockAchievement(ACH_10_DAYTIME_LEVELS_COMPLETED);
+		}
+		if (finished >= 15) {
+			UnlockAchievement(ACH_15_DAYTIME_LEVELS_COMPLETED);
+		}
+		if (finished >= HUD_SETTINGS.TOTAL_LEVELS) {
+			UnlockAchievement(ACH_ALL_DAYTIME_LEVELS_COMPLETED);
+		}
+	}
+	/// <summary>
+	/// An empty ID means the achievement is not set up on the service, so nothing is sent.
+	/// </summary>
+	private static void UnlockAchievement(string id) {
+		if (id == string.Empty) {
+			return;
+		}
+		Singletone<GooglePlayManager>.instance.reportAchievementById(id);
 	}
 	/// <summary>
 	/// Each tier is bumped by one, so a single finish advances bronze, silver and gold together.
@@ -102,12 +130,15 @@ public class GooglePlay : GooglePlaySettings {
 		withoutCrash++;
 		if (withoutCrash == 3)
 		{
+			UnlockAchievement(ACH_BRONZE_TRACTOR_ACE);
 		}
 		if (withoutCrash == 5)
 		{
+			UnlockAchievement(ACH_SILVER_TRACTOR_ACE);
 		}
 		if (withoutCrash == 10)
 		{
+			UnlockAchievement(ACH_GOLD_TRACTOR_ACE);
 		}
 	}
 	public static void IncrementFailedLevelAchievement()

@@ -130,7 +130,7 @@ public class RuleTests : GameTest
 	}
 
 	[Fact]
-	public void GooglePlay_NegativeLevelAndEmptyBoardIdsShowAllBoardsAndSkipScores()
+	public void GooglePlay_EmptyIdsAreSkippedAndStreakAndLevelCountUnlock()
 	{
 		Settings.SetActiveLevel(3);
 		GooglePlay.ShowLevelLeaderboard();
@@ -146,5 +146,17 @@ public class RuleTests : GameTest
 		GooglePlay.ReportScore(1234);
 		Assert.Equal(new[] { "[games] leaderboard YOUR_LEADERBOARD_ID_4", "[games] score YOUR_LEADERBOARD_ID_4 1234", "[games] leaderboards", "[games] leaderboards" },
 			lines.Skip(1));
+		string[] Unlocks() => lines.Where(l => l.StartsWith("[games] unlock")).Distinct().ToArray();
+		for (int i = 0; i < 5; i++) { GooglePlay.IncrementEndLevelAchievement(1); if (i == 1) GooglePlay.IncrementFailedLevelAchievement(); }
+		Assert.Equal(new[] { "[games] unlock YOUR_ACHIEVEMENT_ID_16" }, Unlocks());
+		lines.Clear();
+		for (int level = 0; level < 15; level++)
+		{
+			Result(level, 1, 80);
+			GooglePlay.UnlockLevelAchievement();
+			if (level == 3) Assert.Empty(Unlocks());
+			if (level == 4) Assert.Equal(new[] { "[games] unlock YOUR_ACHIEVEMENT_ID_1" }, Unlocks());
+		}
+		Assert.Equal(new[] { "[games] unlock YOUR_ACHIEVEMENT_ID_1", "[games] unlock YOUR_ACHIEVEMENT_ID_2", "[games] unlock YOUR_ACHIEVEMENT_ID_3" }, Unlocks());
 	}
 }

@@ -31,6 +31,7 @@ public class GooglePlayManager {
 
 	public void submitScoreById(string id, int score){ Engine.Print("[games] score " + id + " " + score); }
 	public void incrementAchievementById(string id, int steps){ Engine.Print("[games] achievement " + id + " +" + steps); }
+	public void reportAchievementById(string id){ Engine.Print("[games] unlock " + id); }
 	public void showLeaderBoardsUI(){ Engine.Print("[games] leaderboards"); }
 	public void showLeaderBoardsUI(string id){ Engine.Print("[games] leaderboard " + id); }
 	public void showAchivmentsUI(){ Engine.Print("[games] achievements"); }
