@@ -126,6 +126,7 @@ public class Advertisement : MonoBehaviour {
 			banner1 = Singletone<AndroidAdMobController>.instance.CreateAdBanner(TextAnchor.LowerCenter, GADBannerSize.BANNER);
 		}
 		banner1.addEventListener("on_banner_ad_loaded", OnBanner1Loaded);
+		banner1.addEventListener("on_banner_ad_failed_loading", OnBanner1Failed);
 	}
 	
 	private void OnBanner1Loaded(){
@@ -137,6 +138,9 @@ public class Advertisement : MonoBehaviour {
 			Banner1HideAfterLoad = false;
 		}
 	}
+	
+	// A failed load ends the loading, so the next show request loads the banner again.
+	private void OnBanner1Failed(){ Banner1IsLoading = false; Banner1HideAfterLoad = false; }
 	
 	public static void ShowBanner1(){
 		if (Application.platform == RuntimePlatform.Android){
@@ -161,6 +165,7 @@ public class Advertisement : MonoBehaviour {
 		// Banner 2 is always the small banner at the bottom, whatever addType is.
 		banner2 = Singletone<AndroidAdMobController>.instance.CreateAdBanner(TextAnchor.LowerCenter, GADBannerSize.BANNER);
 		banner2.addEventListener("on_banner_ad_loaded", OnBanner2Loaded);
+		banner2.addEventListener("on_banner_ad_failed_loading", OnBanner2Failed);
 	}
 	
 	private void OnBanner2Loaded(){
@@ -171,6 +176,8 @@ public class Advertisement : MonoBehaviour {
 			Banner2HideAfterLoad = false;
 		}
 	}
+	
+	private void OnBanner2Failed(){ Banner2IsLoading = false; Banner2HideAfterLoad = false; }
 	
 	public static void ShowBanner2(){
 		if (Application.platform == RuntimePlatform.Android){

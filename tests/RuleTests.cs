@@ -97,6 +97,10 @@ public class RuleTests : GameTest
 		Run("frames 1");
 		for (int i = 0; i < 5; i++) Advertisement.showAdAfterClick();
 		Assert.Equal(2, Count(show));
+		AndroidAdMobController.offline = true;
+		Advertisement.ShowBanner1();
+		Run("frames 1");
+		AndroidAdMobController.offline = false;
 		Advertisement.HideBanner1();
 		Advertisement.ShowBanner1();
 		Advertisement.HideBanner1();

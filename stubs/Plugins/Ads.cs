@@ -1,4 +1,4 @@
-// Stand-in for the AdMob plugin: prints "[ads] ..."; a load reports loaded on a later frame, showing an interstitial reports opened, then closed.
+// Stand-in for the AdMob plugin: prints "[ads] ..."; a load reports loaded (failed while offline) on a later frame, showing an interstitial reports opened, then closed.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -20,12 +20,15 @@ public class Dispatcher {
 public enum GADBannerSize { BANNER, MEDIUM_RECTANGLE }
 
 public class AndroidAdMobController : Dispatcher {
+	/// <summary>No network: loads report failed_loading instead of loaded.</summary>
+	public static bool offline;
+
 	public void Init(string id){ Engine.Print("[ads] init " + id); }
 	public void SetInterstisialsUnitID(string id){ Engine.Print("[ads] interstitial unit " + id); }
 
 	public void LoadInterstitialAd(){
 		Engine.Print("[ads] load interstitial");
-		Engine.Later(() => dispatch("on_interstitial_ad_loaded"));
+		Engine.Later(() => dispatch(offline ? "on_interstitial_ad_failed_loading" : "on_interstitial_ad_loaded"));
 	}
 
 	public void ShowInterstitialAd(){
@@ -43,7 +46,7 @@ public class GoogleMobileAdBanner : Dispatcher {
 	public GoogleMobileAdBanner(string name){
 		this.name = name;
 		Engine.Print("[ads] create banner " + name);
-		Engine.Later(() => dispatch("on_banner_ad_loaded"));
+		Engine.Later(() => dispatch(AndroidAdMobController.offline ? "on_banner_ad_failed_loading" : "on_banner_ad_loaded"));
 	}
 
 	public void Show(){ Engine.Print("[ads] show banner " + name); }
