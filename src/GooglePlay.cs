@@ -39,9 +39,10 @@ public class GooglePlay : GooglePlaySettings {
 	public static void InitGooglePlayAndShow(bool achiev = false, bool all = false) {
 		my_a = achiev;
 		Debug.Log ("InitGooglePlayAndShow " + my_a);
-		// This callback runs once sign-in finishes. achiev wins over all, and with neither flag
-		// set the current level's board is shown.
+		// This callback runs once sign-in finishes; a cancelled or failed sign-in shows nothing. achiev
+		// wins over all, and with neither flag set the current level's board is shown.
 		Social.localUser.Authenticate ((bool success) => {
+			if (!success) return;
 			Authenticate_User = true;
 			if (achiev) {
 				ShowAchievement();

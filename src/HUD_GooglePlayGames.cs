@@ -96,7 +96,8 @@ public class HUD_GooglePlayGames : MonoBehaviour {
 		Graphics.DrawTexture(gamesLeaderboardsRect, 	gamesLeaderboardsTexture);
 		Graphics.DrawTexture(gamesServicesRect, 		gamesServicesTexture);
 		
-		if(GUI.Button(gamesServicesRect, string.Empty)){
+		// While the login alert shows, a tap on an icon does nothing.
+		if(GUI.Button(gamesServicesRect, string.Empty) && !alertVisible){
 			SoundClass.PlayClick();
 			if(GooglePlay.Authenticate_User == true){
 				GooglePlay.ShowLeaderboard();
@@ -108,7 +109,7 @@ public class HUD_GooglePlayGames : MonoBehaviour {
 			}
 		}
 		
-		if(GUI.Button(gamesAchievementsRect, string.Empty)){
+		if(GUI.Button(gamesAchievementsRect, string.Empty) && !alertVisible){
 			SoundClass.PlayClick();
 			if(GooglePlay.Authenticate_User == true){
 				GooglePlay.ShowAchievement();
@@ -120,7 +121,7 @@ public class HUD_GooglePlayGames : MonoBehaviour {
 			}
 		}
 		
-		if(GUI.Button(gamesLeaderboardsRect, 	string.Empty)){
+		if(GUI.Button(gamesLeaderboardsRect, 	string.Empty) && !alertVisible){
 			SoundClass.PlayClick();
 			if(GooglePlay.Authenticate_User == true){
 				GooglePlay.ShowLevelLeaderboard();

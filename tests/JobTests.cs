@@ -230,7 +230,12 @@ public class JobTests : GameTest
 		Run("frames 2", "click 700 700", "frames 1", "click 1834 86", "frames 1");
 		Drew("texture login 510 300 900 600");
 		Assert.DoesNotContain("[games] connect", lines);
+		GooglePlayConnection.cancelSignIn = true;
 		Run("click 1100 700", "frames 2");
+		Assert.DoesNotContain("[games] achievements", lines);
+		Assert.False(GooglePlay.Authenticate_User);
+		GooglePlayConnection.cancelSignIn = false;
+		Run("click 1834 86", "frames 1", "click 1100 700", "frames 2");
 		Assert.Equal("1", Pref("GOOGLE_PLAY"));
 		Assert.Contains("[games] connect", lines);
 		Assert.Contains("[games] achievements", lines);
@@ -240,7 +245,7 @@ public class JobTests : GameTest
 		Assert.Contains("[games] leaderboards", lines);
 		Launch();
 		Run("frames 2");
-		Assert.Equal(2, Count("[games] connect"));
+		Assert.Equal(3, Count("[games] connect"));
 		NotDrawn("texture login");
 	}
 
