@@ -208,10 +208,10 @@ public class Car : MonoBehaviour {
 			FrontRightWheel.brakeTorque = 0;
 		}
 
-		if (EngineTorque > 200)
+		if (EngineTorque > 200 && Vertical >= 0)
 		{
-			FrontLeftWheel.motorTorque = motorSize;
-			FrontRightWheel.motorTorque = motorSize;
+			FrontLeftWheel.motorTorque = motorSize * GEAR_ID;
+			FrontRightWheel.motorTorque = motorSize * GEAR_ID;
 		}
 
 		motorTorque = FrontLeftWheel.motorTorque;

@@ -35,7 +35,7 @@ public class Cargo : MonoBehaviour {
 	void OnTriggerEnter(Collider other) 
 	{
 		if (other.gameObject.name != "Pine_trunks" && other.gameObject.name != "Cargo" && 
-			other.gameObject.name != "Barrel" && other.gameObject.name != "Crate" &&
+			other.gameObject.name != "Barrel" && other.gameObject.name != "Crate" && other.gameObject.name != "Caravan" &&
 			other.gameObject.name != "Hay-bale" && other.gameObject.name != "Flat Stones" &&
 			other.gameObject.name != "GhostTractor+Wagon" && other.gameObject.name != "GhostTractor+Wagon+Pine" &&
 			other.gameObject.name != "GhostTractor+Wagon+Barrel" && other.gameObject.name != "GhostTractor+Wagon+Create" &&

@@ -136,7 +136,7 @@ public class LevelCore : LevelSettings
 	}
 	
 	public static void HidePause(){
-		INSTANCE.ReturnLevel();
+		INSTANCE.HidePauseScreen();
 	}
 	
 	

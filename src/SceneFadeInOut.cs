@@ -60,5 +60,6 @@ public class SceneFadeInOut : MonoBehaviour {
 		yield return new WaitForSeconds (duration * 2.0f);
 		
 		fadeActive = false;
+		alpha = 0.0f;
 	}
 }

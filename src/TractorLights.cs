@@ -18,9 +18,9 @@ public class TractorLights : MonoBehaviour
 
 	void Update () 
 	{
-		// Steps 0.05 per frame toward the target. For example, 0 to 1 takes 20 frames.
-		if(targetBlend>blend) blend += speed;
-		else blend -= speed;
+		// Steps 0.05 per frame toward the target and stops there. For example, 0 to 1 takes 20 frames.
+		if(targetBlend>blend) blend = Mathf.Min(blend + speed, targetBlend);
+		else blend = Mathf.Max(blend - speed, targetBlend);
 		renderer.material.SetFloat("_Blend", blend);
 	}
 

@@ -139,7 +139,7 @@ public class JobTests : GameTest
 		Assert.True(body.isKinematic);
 		Run("frames 50");
 		Assert.False(body.isKinematic);
-		Run("collide Farm/Cargo Rock", "collide Farm/Wagon Barrel");
+		Run("trigger Farm/Cargo Caravan", "collide Farm/Cargo Rock", "collide Farm/Wagon Barrel");
 		Assert.Equal(2, Count("[audio] play crash1"));
 	}
 
@@ -204,6 +204,11 @@ public class JobTests : GameTest
 		Assert.All(bodies, b => Assert.False(Get<Rigidbody>(b).isKinematic));
 		Assert.Equal(2, Count("[audio] play engine_idle"));
 		Assert.True(LevelClock.GetTime() > time);
+		Drew("texture steer-wheel 20 735 435 435");
+		Run("click 1561 128", "frames 1");
+		LevelCore.HidePause();
+		Run("frames 1");
+		NotDrawn("texture pause-overlay");
 		Drew("texture steer-wheel 20 735 435 435");
 	}
 
@@ -387,7 +392,9 @@ public class JobTests : GameTest
 		Assert.True(detector.GetComponent<BoxCollider>().isTrigger);
 		detector.SendMessage("OnTriggerEnter", GameObject.Find("boat-simple").GetComponent<Collider>());
 		Assert.Contains("[log] collision boat-simple", lines);
-		Assert.All(new[] { "LightLeft", "LightRight" }, l => Assert.InRange((float)Get<Renderer>("Farm/Tractor/GameObject/" + l).material.values["_Blend"], -0.05f, 0));
+		Assert.All(new[] { "LightLeft", "LightRight" }, l => Assert.Equal(0f, Get<Renderer>("Farm/Tractor/GameObject/" + l).material.values["_Blend"]));
+		Run("frames 1");
+		Assert.Equal(0f, Get<Renderer>("Farm/Tractor/GameObject/LightLeft").material.values["_Blend"]);
 	}
 
 	[Fact]
