@@ -33,16 +33,16 @@ public class AndroidPlugin : MonoBehaviour {
 
    public static void screenToGallery(string dir, string imageName){
 		 string oldPath = Path.Combine(dir, imageName);
-		 // The timestamp is month, day, year, then hour in 12-hour form, minute and second.
-		 string newFileName = "Egg_Screenshot_" + DateTime.Now.ToString("MMddyyyyhhmmss") + ".png";
+		 // The timestamp is month, day, year, then hour in 24-hour form, minute and second.
+		 string newFileName = "Egg_Screenshot_" + DateTime.Now.ToString("MMddyyyyHHmmss") + ".png";
 		 string newPath = "/sdcard/EasterEgg3DMaker/" + newFileName;
 		 // These are set before the move, even when no source file exists.
 		 LAST_SCREEN_NAME = newPath;
 		 LAST_SCREEN_FILE_NAME = newFileName;
 		 LAST_SCREEN_DIR_NAME = "/sdcard/EasterEgg3DMaker/";
 		 if (System.IO.File.Exists(oldPath)){
-			// File.Move throws if the target folder is missing or a file with that name already
-			// exists.
+			// The folder is made on first use; File.Move throws if a file with that name already exists.
+			Directory.CreateDirectory(LAST_SCREEN_DIR_NAME);
 			System.IO.File.Move(oldPath, newPath);
 		 }
    }

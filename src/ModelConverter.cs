@@ -29,7 +29,7 @@ public class ModelConverter : MonoBehaviour {
 		Mesh mesh = GetComponent<MeshFilter>().mesh;
 		Vector3[] vertices = mesh.vertices;
 		int i = 0;
-		float maxY = 0.0f;
+		float maxY = float.MinValue;
 		
 		//najdenie najvyssej daty vertexu
 		while (i < vertices.Length) {
