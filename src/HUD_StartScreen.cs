@@ -23,7 +23,7 @@ public class HUD_StartScreen : HUD_StartScreen_Settings
         Settings.init();
 
         QualitySettings.vSyncCount = 0;
-        HUD_GooglePlayGames gpgs = (object)gameObject.AddComponent("HUD_GooglePlayGames") as HUD_GooglePlayGames;
+        HUD_GooglePlayGames gpgs = gameObject.AddComponent("HUD_GooglePlayGames") as HUD_GooglePlayGames;
         gpgs.SetType(true);
         UserSettings.LoadGOOGLE_PLAY();
 

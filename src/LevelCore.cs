@@ -69,7 +69,7 @@ public class LevelCore : LevelSettings
 		HUDFPS fps = gameObject.GetComponent<HUDFPS>();
 		Destroy(fps);
 		
-		cameraFade = ((Component)gameObject.transform.parent).gameObject.AddComponent<SceneFadeInOut>();
+		cameraFade = gameObject.transform.parent.gameObject.AddComponent<SceneFadeInOut>();
 		
 		//nastavenie game scripts
 		this.meta = metaObject.GetComponent("MetaPoint") as MetaPoint;
