@@ -6,7 +6,7 @@ using UnityEngine;
 /// Android, so other platforms never reach the plugin.
 /// </summary>
 public class GooglePlay : GooglePlaySettings {
-	public static bool my_a;
+	public static bool showAchievements;
 	public static int withoutCrash = 0;
 	public static bool Authenticate_User = false;
 	public static void InitGooglePlay() {
@@ -37,8 +37,8 @@ public class GooglePlay : GooglePlaySettings {
 		Authenticate_User = true;
 	}
 	public static void InitGooglePlayAndShow(bool achiev = false, bool all = false) {
-		my_a = achiev;
-		Debug.Log ("InitGooglePlayAndShow " + my_a);
+		showAchievements = achiev;
+		Debug.Log ("InitGooglePlayAndShow " + showAchievements);
 		// This callback runs once sign-in finishes; a cancelled or failed sign-in shows nothing. achiev
 		// wins over all, and with neither flag set the current level's board is shown.
 		Social.localUser.Authenticate ((bool success) => {
