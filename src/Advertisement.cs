@@ -59,7 +59,6 @@ public class Advertisement : MonoBehaviour {
       if (Application.platform != RuntimePlatform.Android) return;
 
       AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-      AndroidJavaClass jc1 = new AndroidJavaClass("android.util.DisplayMetrics");
       AndroidJavaObject metrics = new AndroidJavaObject("android.util.DisplayMetrics");
       AndroidJavaObject activity = jc.GetStatic<AndroidJavaObject> ("currentActivity");
       AndroidJavaObject windowManager = activity.Call <AndroidJavaObject> ("getWindowManager");
@@ -109,8 +108,6 @@ public class Advertisement : MonoBehaviour {
 	}
 
 	public void initADD(bool tablet){
-      string ua;
-      float ub;
 }
 
 	private void initBanner1(){
