@@ -8,7 +8,7 @@ public class JobTests : GameTest
 	const string Throttle = "touch 1790 950 0";
 
 	[Fact]
-	public void J01_StartScreen_LaysOutLoadsCoreAndAsksSignInOncePerLaunch()
+	public void StartScreen_LaysOutLoadsCoreAndAsksSignInOncePerLaunch()
 	{
 		Engine.Android = true;
 		Run("frames 2");
@@ -29,7 +29,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J02_LevelScreen_DrawsGridAndPlaysTappedLevel()
+	public void LevelScreen_DrawsGridAndPlaysTappedLevel()
 	{
 		Run("frames 2", "click 700 700", "frames 1", "click 960 700", "frames 2");
 		Assert.Equal(15, Engine.Drawn.Count(d => d.StartsWith("texture level-cell")));
@@ -41,7 +41,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J03_Driving_ThrottleRampsBrakeReversesLightsWheelSteers()
+	public void Driving_ThrottleRampsBrakeReversesLightsWheelSteers()
 	{
 		Engine.Android = true;
 		Level();
@@ -62,7 +62,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J04_Gearbox_TogglesReverse()
+	public void Gearbox_TogglesReverse()
 	{
 		Level();
 		Run("click 1838 475", "frames 1", "axis Vertical 1", "frames 3");
@@ -76,7 +76,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J05_CamSwitch_CyclesSavesAndRestoresSnapped()
+	public void CamSwitch_CyclesSavesAndRestoresSnapped()
 	{
 		Level();
 		Run("click 1784 128", "frames 1");
@@ -96,7 +96,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J06_Clock_StartsOnThrottleAndShowsTimeLeft()
+	public void Clock_StartsOnThrottleAndShowsTimeLeft()
 	{
 		Level();
 		Run("frames 20");
@@ -108,7 +108,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J07_TimeOut_ShowsFailedScreenAndRestarts()
+	public void TimeOut_ShowsFailedScreenAndRestarts()
 	{
 		Engine.Android = true;
 		Level();
@@ -126,7 +126,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J08_Crash_FadesAndResetsToLastCheckpoint()
+	public void Crash_FadesAndResetsToLastCheckpoint()
 	{
 		Level();
 		Run("collide Farm/Tractor Floor", "trigger CheckPoint boat-simple", "collide Farm/Tractor Rock", "frames 10");
@@ -144,7 +144,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J09_Turbo_TorqueDecaysFrom5000To200()
+	public void Turbo_TorqueDecaysFrom5000To200()
 	{
 		Level();
 		Car car = Get<Car>("Farm/Tractor");
@@ -157,7 +157,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J10_Finish_StarsTimeSavedUnlockedReportedAndNextLevel()
+	public void Finish_StarsTimeSavedUnlockedReportedAndNextLevel()
 	{
 		Engine.Android = true;
 		Level();
@@ -188,7 +188,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J11_Pause_StopsAndResumesTractorCargoWagonClockAndEngine()
+	public void Pause_StopsAndResumesTractorCargoWagonClockAndEngine()
 	{
 		Level();
 		Run("axis Vertical 1", "frames 10", "click 1561 128", "frames 2");
@@ -213,7 +213,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J12_Dock_PutsNewTractorInGhostsPlace()
+	public void Dock_PutsNewTractorInGhostsPlace()
 	{
 		Level();
 		Run("click 1850 1130", "frames 2");
@@ -229,7 +229,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J13_GooglePlayGames_AlertYesSignsInShowsAskedAndConnectsAtNextLaunch()
+	public void GooglePlayGames_AlertYesSignsInShowsAskedAndConnectsAtNextLaunch()
 	{
 		Engine.Android = true;
 		Run("frames 2", "click 700 700", "frames 1", "click 1834 86", "frames 1");
@@ -255,7 +255,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J14_Ads_EndScreenBannerThenLevelsHidesItAndShowsReloadedInterstitial()
+	public void Ads_EndScreenBannerThenLevelsHidesItAndShowsReloadedInterstitial()
 	{
 		Engine.Android = true;
 		Level();
@@ -272,7 +272,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J15_Promo_TilesSlideInTapOpensStoreShowNextAgain()
+	public void Promo_TilesSlideInTapOpensStoreShowNextAgain()
 	{
 		Run("frames 2", "click 700 700", "frames 60");
 		Drew("texture tractor 220 990 200 200", "texture Boat 860 990 200 200", "texture JetSki 1500 990 200 200");
@@ -287,7 +287,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J16_PoorPerformance_DialogOnceChangeSavesLowQualityAndReloads()
+	public void PoorPerformance_DialogOnceChangeSavesLowQualityAndReloads()
 	{
 		Level();
 		Run("fps 30", "frames 70");
@@ -301,7 +301,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J17_SavedProgress_KeptToNextStart()
+	public void SavedProgress_KeptToNextStart()
 	{
 		Level();
 		Run("click 1784 128", "axis Vertical 1", "frames 30", "trigger FinishDetector MetaPoint", "frames 1");
@@ -318,7 +318,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J18_AndroidPlugin_CallsTheDevice()
+	public void AndroidPlugin_CallsTheDevice()
 	{
 		AndroidPlugin.showAlert("Obj", "Fn", "Title", "Text", "Yes", "No");
 		AndroidPlugin.showShare("Title", "Body", "dir", "shot.png");
@@ -333,7 +333,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J19_ModelConverter_MarksHighestVerticesAndCentresBetweenNeighbours()
+	public void ModelConverter_MarksHighestVerticesAndCentresBetweenNeighbours()
 	{
 		GameObject road = new GameObject("Road");
 		road.AddComponent<MeshFilter>().mesh = new Mesh { vertices = new[] {
@@ -349,7 +349,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J20_OldEndOverlay_ShowHideStarsAndButtons()
+	public void OldEndOverlay_ShowHideStarsAndButtons()
 	{
 		Engine.SceneLoader = null;
 		Engine.Start(5);
@@ -374,7 +374,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J21_SceneScripts_StartPointCloudsWaterDetectorLights()
+	public void SceneScripts_StartPointCloudsWaterDetectorLights()
 	{
 		Settings.SetActiveLevel(0);
 		Engine.Start(2);
@@ -398,7 +398,7 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
-	public void J22_Sounds_EachEffectLoadsItsClipAndPlays()
+	public void Sounds_EachEffectLoadsItsClipAndPlays()
 	{
 		// Silent before SoundClass has started.
 		SoundClass.PlayClick();
